@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class LandAttack : StateMachineBehaviour {
+/// <summary>
+/// Leaves landing and landattack set; they are cleared by the other states.
+/// </summary>
+public override void OnStateEnter(Animator animator,AnimatorStateInfo stateInfo, int layerIndex){
+		animator.SetBool("walk",false);
+		animator.SetBool("fly",false);
+		animator.SetBool("firebreath",false);
+		animator.SetBool("fly-glide",false);
+		animator.SetBool("idle",false);
+		animator.SetBool("takeoff",false);
+	}
+}

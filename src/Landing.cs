@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Landing : StateMachineBehaviour {
+/// <summary>
+/// fly-glide is cleared twice; landing stays set for transitions out.
+/// </summary>
+public override void OnStateEnter(Animator animator,AnimatorStateInfo stateInfo, int layerIndex){
+		animator.SetBool("walk",false);
+		animator.SetBool("fly",false);
+		animator.SetBool("idle",false);
+		animator.SetBool("fly-glide",false);
+		animator.SetBool("landattack",false);
+		animator.SetBool("takeoff",false);
+		animator.SetBool("fly-glide",false);
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using RAIN.Core;
+
+public class PlayerAI : MonoBehaviour {
+	private AIRig rig;
+	PlayerAIPickUp Obj;
+	private EventHandler handler;
+	
+	void Start () {
+		rig = GetComponentInChildren<AIRig>();
+		Obj = GetComponentInChildren<PlayerAIPickUp>();
+		handler = GameObject.FindWithTag("Hud").GetComponent<EventHandler>();
+	}
+	
+	
+	void Update () {
+	
+	}
+	
+	/// <summary>
+	/// Hands control to the RAIN AI: player input, attack and movement scripts are turned off first
+	/// so they do not fight the AI.
+	/// </summary>
+	public void PickUp(){
+		GetComponent<TapControl>().enabled = false;
+		GetComponent<PlayerAttackController>().enabled = false;
+		GetComponent<DragonController>().enabled = false;
+		rig.AI.IsActive = true;
+		// Obj.targetObject is the pickup trigger child; the target enemy's own AI is stopped
+		// through its parent.
+		rig.AI.WorkingMemory.SetItem<GameObject>("Target",Obj.targetObject);
+		Obj.targetObject.transform.parent.GetComponentInChildren<RAIN.Core.AIRig>().AI.IsActive = false;
+	}
+}

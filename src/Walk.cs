@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Walk : StateMachineBehaviour {
+	/// <summary>
+	/// Leaves walk and landBreath set.
+	/// </summary>
+	public override void OnStateEnter(Animator animator,AnimatorStateInfo stateInfo, int layerIndex){
+		animator.SetBool("idle",false);
+		animator.SetBool("fly",false);
+		animator.SetBool("firebreath",false);
+		animator.SetBool("fly-glide",false);
+		animator.SetBool("landattack",false);
+		animator.SetBool("takeoff",false);
+		animator.SetBool("landing",false);
+	}
+
+}
