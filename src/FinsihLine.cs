@@ -12,7 +12,7 @@ public class FinsihLine : MonoBehaviour {
     Vector3 FinsihLinePosition;
     FadeInOut obj;
     EventHandler handle;
-    LevelsPreview previewObj;
+    PreviewingLevels previewObj;
 
     void Awake()
     {
@@ -20,7 +20,7 @@ public class FinsihLine : MonoBehaviour {
         PositionCount = 0;
         GameOverObj = GameObject.FindWithTag("Manager").GetComponent<GameOverManager>();
         RefObj = GameObject.FindWithTag("Manager").GetComponent<Refrences>();
-        previewObj = GameObject.FindWithTag("Manager").GetComponent<LevelsPreview>();
+        previewObj = GameObject.FindWithTag("Manager").GetComponent<PreviewingLevels>();
         obj = GameObject.FindWithTag("Manager").GetComponent<FadeInOut>();
         handle = GameObject.FindWithTag("Hud").GetComponent<EventHandler>();
     }

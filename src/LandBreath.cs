@@ -3,22 +3,21 @@ using UnityEngine;
 public class LandBreath : StateMachineBehaviour {
 public override void OnStateEnter(Animator animator,AnimatorStateInfo stateInfo, int layerIndex){
 		// Breath plays faster with the jump upgrade of the chosen item, e.g. Item1Jump 5 gives
-		// 5/10+1 = 1. If the Jump values are integers the division drops the fraction, so it takes
-		// 10 to reach 2. Each index has a lower cap.
+		// 5/10+1 = 1.5. Each index has a lower cap.
 		if(Constants.HorseIndex == 0){
-			animator.speed = UserPrefs.Item1Jump / 10 + 1;
+			animator.speed = UserPrefs.Item1Jump / 10f + 1;
 			animator.speed = Mathf.Clamp(animator.speed,1,2);
 		}else if(Constants.HorseIndex == 1){
-			animator.speed = UserPrefs.Item2Jump / 10 + 1;
+			animator.speed = UserPrefs.Item2Jump / 10f + 1;
 			animator.speed = Mathf.Clamp(animator.speed,1,1.8f);
 		}else if(Constants.HorseIndex == 2){
-			animator.speed = UserPrefs.Item3Jump / 10 + 1;
+			animator.speed = UserPrefs.Item3Jump / 10f + 1;
 			animator.speed = Mathf.Clamp(animator.speed,1,1.6f);
 		}else if(Constants.HorseIndex == 3){
-			animator.speed = UserPrefs.Item4Jump / 10 + 1;
+			animator.speed = UserPrefs.Item4Jump / 10f + 1;
 			animator.speed = Mathf.Clamp(animator.speed,1,1.4f);
 		}else if(Constants.HorseIndex == 4){
-			animator.speed = UserPrefs.Item5Jump / 10 + 1;
+			animator.speed = UserPrefs.Item5Jump / 10f + 1;
 			animator.speed = Mathf.Clamp(animator.speed,1,1.2f);
 		}
 

@@ -38,6 +38,8 @@ public class PreviewingLevels : MonoBehaviour
 
     public Text DescriptionText;
 
+    public Image[] AIPlayerDots;
+
     private char[] characterArray;
 
     private Transform targetPoint;
@@ -171,6 +173,10 @@ public class PreviewingLevels : MonoBehaviour
     void PreviewDuration()
     {      
         previewTime -= Time.deltaTime;
+        if (previewTime <= 0)
+        {
+            SwitchToGamePlay();
+        }
     }
 
     /// <summary>

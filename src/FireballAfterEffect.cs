@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class FireballAfterEffect : MonoBehaviour {
+
+	public ParticleSystem hitParticle;
+
+	public void hitEffect(){
+		hitParticle.Play();
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class StarsPerLevel : MonoBehaviour {
+
+	[HideInInspector]
+	public bool GameStarted;
+}

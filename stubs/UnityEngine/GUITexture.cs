@@ -1,0 +1,4 @@
+// Stand-in for Unity's UnityEngine.GUITexture.
+namespace UnityEngine;
+
+public class GUITexture : Behaviour { }

@@ -1,0 +1,4 @@
+// Stand-in for Unity's UnityEngine.HideInInspector.
+namespace UnityEngine;
+
+public class HideInInspector : System.Attribute { }

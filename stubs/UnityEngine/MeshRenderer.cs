@@ -1,0 +1,4 @@
+// Stand-in for Unity's UnityEngine.MeshRenderer.
+namespace UnityEngine;
+
+public class MeshRenderer : Renderer { }

@@ -1,0 +1,4 @@
+// Stand-in for Unity's UnityEngine.UI.Image.
+namespace UnityEngine.UI;
+
+public class Image : Graphic { }
