@@ -52,8 +52,8 @@ public static class Engine {
 		unscaledNow += deltaTime;
 		Time.time = (float)now;
 		Time.unscaledTime = (float)unscaledNow;
-		foreach (MonoBehaviour b in Behaviours(false)) if (awoken.Add(b)) Call(b, "Awake", null);
-		foreach (MonoBehaviour b in Behaviours(true)) if (b.enabled && started.Add(b)) Call(b, "Start", null);
+		foreach (MonoBehaviour b in Behaviours(false)) if (b && awoken.Add(b)) Call(b, "Awake", null);
+		foreach (MonoBehaviour b in Behaviours(true)) if (b && b.enabled && started.Add(b)) Call(b, "Start", null);
 		while (fixedNow + Time.fixedDeltaTime <= now + Epsilon) {
 			fixedNow += Time.fixedDeltaTime;
 			Time.deltaTime = Time.fixedDeltaTime;
