@@ -1,10 +1,11 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class ObjectPickupScript : MonoBehaviour
 {
 	public Transform DragonPickUpPoint;
 	Animator anim;
-	GameObject CollideGameObject;
+	Queue<GameObject> CollideGameObjects = new Queue<GameObject>();
 
 	void Start () {
 		anim = GetComponent<Animator>();
@@ -37,10 +38,10 @@ public class ObjectPickupScript : MonoBehaviour
 			collide.transform.parent.GetComponent<Animator>().enabled = false;
 			collide.GetComponentInParent<Rigidbody>().isKinematic = true;
 			collide.GetComponentInParent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
-			CollideGameObject = collide.transform.parent.gameObject;
+			CollideGameObjects.Enqueue(collide.transform.parent.gameObject);
 			collide.transform.parent.localPosition = Vector3.zero + new Vector3(-0.56f,1,-0.17f);
-			// After two seconds the enemy is dropped. A second pickup within that window
-			// overwrites CollideGameObject, so only the latest enemy is released.
+			// After two seconds the enemy is dropped; enemies picked up within that window are
+			// dropped in turn, each two seconds after its own pickup.
 			Invoke("InvokeMethod",2f);
 		}
 	}
@@ -48,6 +49,7 @@ public class ObjectPickupScript : MonoBehaviour
 	/// Undoes the carry: unparent, unfreeze, let gravity act, then apply fireball damage.
 	/// </summary>
 	void InvokeMethod(){
+		GameObject CollideGameObject = CollideGameObjects.Dequeue();
 		CollideGameObject.transform.parent = null;
 		CollideGameObject.GetComponentInParent<Rigidbody>().constraints = RigidbodyConstraints.None;
 		CollideGameObject.GetComponentInParent<Rigidbody>().useGravity = true;

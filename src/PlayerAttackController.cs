@@ -1,8 +1,10 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class PlayerAttackController : MonoBehaviour {
 	
 	private GameObject target;
+	private List<GameObject> targetsInRange = new List<GameObject>();
 	public GameObject Target{
 		get{ return target;}
 	}
@@ -21,15 +23,16 @@ public class PlayerAttackController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only the last collider to enter is tracked, and any exit clears it, even one for a different
-	/// collider.
+	/// The target is the last collider to enter that is still in range.
 	/// </summary>
 	void OnTriggerEnter(Collider other){
+		targetsInRange.Add(other.gameObject);
 		target = other.gameObject;
 	}
 
 	void OnTriggerExit(Collider other){
-		target = null;
+		targetsInRange.Remove(other.gameObject);
+		target = targetsInRange.Count > 0 ? targetsInRange[targetsInRange.Count - 1] : null;
 		if(other.gameObject.tag.Equals("Monster") || other.gameObject.tag.Equals("Archer")){
 			handler.hideEnemyHealthBar();
 		}

@@ -58,12 +58,14 @@ public class TapControl : MonoBehaviour {
 		if(CoolDownTimer <= 0f && !AnyButtonPress){
 				if(Input.GetMouseButtonDown(0)){
 				ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-				if(Physics.Raycast(ray,out hit)){
+				RaycastHit tapHit;
+				if(Physics.Raycast(ray,out tapHit)){
 					if(!isInMotionStartingArea.Contains(Input.mousePosition)){
-							DistanceBetweenPlayerAndTarget = Vector3.Distance(transform.position,hit.point);
+							DistanceBetweenPlayerAndTarget = Vector3.Distance(transform.position,tapHit.point);
 							// hit is a field so throwFireBall, called later by an animation event,
 							// aims at the point of the last accepted tap.
-							if(FireBall && FirePosition && DistanceBetweenPlayerAndTarget <= DistanceToFire && !hit.transform.CompareTag("AvoidTouch")){
+							if(FireBall && FirePosition && DistanceBetweenPlayerAndTarget <= DistanceToFire && !tapHit.transform.CompareTag("AvoidTouch")){
+								hit = tapHit;
 								if(dragonController.IsFlaying){
 									CoolDownTimer = coolDownValue;
 									dragonAnimationController.DragonAimation = DragonAnimationCotroller.AnimStates.firebreath;

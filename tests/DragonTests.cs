@@ -50,6 +50,8 @@ public class DragonTests : SceneTest {
 	[Fact]
 	public void FlyingDragonPicksUpAnEnemyAndDropsIt(){
 		LevelScene scene = new LevelScene();
+		GameObject enemyPrefab = (GameObject)Object.Instantiate(scene.Enemy);
+		Engine.Prefab(enemyPrefab);
 		Engine.Frame();
 		Collider trigger = scene.Enemy.transform.FindChild("DragonPickUpTrigger").GetComponent<Collider>();
 		scene.Player.SendMessage("OnTriggerEnter", trigger);
@@ -68,11 +70,19 @@ public class DragonTests : SceneTest {
 		Assert.Equal(RigidbodyConstraints.FreezeAll, body.constraints);
 		Assert.True(scene.Player.GetComponent<Animator>().GetBool("FlyAttack"));
 
-		Engine.Run(2.1f);
+		// A second enemy picked up within the two seconds is dropped two seconds after its own pickup.
+		Engine.Run(1f);
+		GameObject second = (GameObject)Object.Instantiate(enemyPrefab);
+		scene.Player.SendMessage("OnTriggerEnter", second.transform.FindChild("DragonPickUpTrigger").GetComponent<Collider>());
+		Engine.Run(1.1f);
 		Assert.Null(scene.Enemy.transform.parent);
 		Assert.Equal(RigidbodyConstraints.None, body.constraints);
 		Assert.True(body.useGravity && !body.isKinematic);
 		Assert.Equal(50, scene.Enemy.GetComponent<EnemyHealthController>().health);
+		Assert.Equal(scene.Player.transform, second.transform.parent);
+		Engine.Run(1f);
+		Assert.Null(second.transform.parent);
+		Assert.Equal(50, second.GetComponent<EnemyHealthController>().health);
 	}
 
 	[Fact]

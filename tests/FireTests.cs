@@ -22,6 +22,8 @@ public class FireTests : SceneTest {
 		Engine.Frame();
 		scene.Tap(scene.ScreenPointOf(scene.Enemy.transform.position));
 		Assert.True(animator.GetCurrentAnimatorStateInfo(0).IsName("firebreath"));
+		// A tap in the joystick corner before the animation event keeps the aim on the enemy.
+		scene.Tap(new Vector3(100, 100, 0));
 
 		scene.Player.SendMessage("throwFireBall");
 		Assert.Equal(GameManager.SoundState.FIREBALLSOUND, Sound);
