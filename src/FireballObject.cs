@@ -101,7 +101,7 @@ public class FireballObject : MonoBehaviour
 							isCollided = true;
 							Instantiate (Resources.Load ("Effects/Explosion"), transform.position, Quaternion.identity);
 							GameObject ObjLoad = (GameObject)Resources.Load ("Effects/BlackGroundEffect");
-							GameObject objBL = (GameObject)Instantiate (ObjLoad, transform.position, ObjLoad.transform.rotation);
+							Instantiate (ObjLoad, transform.position, ObjLoad.transform.rotation);
 							if (collision.gameObject.name.Contains ("Rock") || collision.gameObject.CompareTag ("mountain")) {
 							
 									Destroy (Instantiate (Resources.Load ("Effects/RockExplosionEffect"), transform.position, Quaternion.identity), 4f);
@@ -142,7 +142,7 @@ public class FireballObject : MonoBehaviour
 
 			previewingLevels.RunningModeVillagers = true;
 			refObj.HumansRunningMode ();
-		} else if (collision.gameObject.CompareTag ("ground") && !previewingLevels.RunningModeVillagers && (UserPrefs.currentLevel == 2||(UserPrefs.currentLevel==3&& (int)Variables.currentModeType==0))) {
+		} else if (collision.gameObject.CompareTag ("ground") && !previewingLevels.RunningModeVillagers && (UserPrefs.currentLevel == 2||(UserPrefs.currentLevel==3&& Variables.currentModeType==Variables.ModeType.SinglePlayerMode))) {
 //					Instantiate Runningmode of villagers on collision with ground at Specific stage
 			previewingLevels.RunningModeVillagers = true;
 			refObj.HumansRunningMode ();
