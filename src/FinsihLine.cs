@@ -10,7 +10,7 @@ public class FinsihLine : MonoBehaviour {
     GameOverManager GameOverObj;
     Refrences RefObj;
     Vector3 FinsihLinePosition;
-    FadeInOut obj;
+    FadeInOut fadeInOut;
     EventHandler handle;
     PreviewingLevels previewObj;
 
@@ -21,7 +21,7 @@ public class FinsihLine : MonoBehaviour {
         GameOverObj = GameObject.FindWithTag("Manager").GetComponent<GameOverManager>();
         RefObj = GameObject.FindWithTag("Manager").GetComponent<Refrences>();
         previewObj = GameObject.FindWithTag("Manager").GetComponent<PreviewingLevels>();
-        obj = GameObject.FindWithTag("Manager").GetComponent<FadeInOut>();
+        fadeInOut = GameObject.FindWithTag("Manager").GetComponent<FadeInOut>();
         handle = GameObject.FindWithTag("Hud").GetComponent<EventHandler>();
     }
 
@@ -63,7 +63,7 @@ public class FinsihLine : MonoBehaviour {
         }
 
         // The HUD fades out over 0.5 s, whether the level was won or lost.
-        obj.CrossFade(handle.Text, handle.Images, 0, 0.5f);
+        fadeInOut.CrossFade(handle.Text, handle.Images, 0, 0.5f);
     }
     void WinningEffect()
     {

@@ -3,12 +3,12 @@ using RAIN.Core;
 
 public class PlayerAI : MonoBehaviour {
 	private AIRig rig;
-	PlayerAIPickUp Obj;
+	PlayerAIPickUp playerAIPickUp;
 	private EventHandler handler;
 	
 	void Start () {
 		rig = GetComponentInChildren<AIRig>();
-		Obj = GetComponentInChildren<PlayerAIPickUp>();
+		playerAIPickUp = GetComponentInChildren<PlayerAIPickUp>();
 		handler = GameObject.FindWithTag("Hud").GetComponent<EventHandler>();
 	}
 	
@@ -26,9 +26,9 @@ public class PlayerAI : MonoBehaviour {
 		GetComponent<PlayerAttackController>().enabled = false;
 		GetComponent<DragonController>().enabled = false;
 		rig.AI.IsActive = true;
-		// Obj.targetObject is the pickup trigger child; the target enemy's own AI is stopped
-		// through its parent.
-		rig.AI.WorkingMemory.SetItem<GameObject>("Target",Obj.targetObject);
-		Obj.targetObject.transform.parent.GetComponentInChildren<RAIN.Core.AIRig>().AI.IsActive = false;
+		// playerAIPickUp.targetObject is the pickup trigger child; the target enemy's own AI is
+		// stopped through its parent.
+		rig.AI.WorkingMemory.SetItem<GameObject>("Target",playerAIPickUp.targetObject);
+		playerAIPickUp.targetObject.transform.parent.GetComponentInChildren<RAIN.Core.AIRig>().AI.IsActive = false;
 	}
 }

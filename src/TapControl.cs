@@ -26,13 +26,13 @@ public class TapControl : MonoBehaviour {
 	public DragonController dragonController;
 	
 	private PreviewingLevels previewingLevels;
-	private Rect isInMotionStartingArea;
+	private Rect motionStartingArea;
 	#region Unity Callbacks
 	
 	void Awake () {
 		// Lower-left screen area where the movement joystick sits; taps inside it never fire.
 		// Input.mousePosition has its origin at the bottom-left.
-		isInMotionStartingArea = new Rect(20,20,(Screen.width/4)+50,(Screen.height/4)+50);
+		motionStartingArea = new Rect(20,20,(Screen.width/4)+50,(Screen.height/4)+50);
 		CoolDownTimer = 0f;
 		coolDownValue = 0f;
 		AnyButtonPress = false;
@@ -60,7 +60,7 @@ public class TapControl : MonoBehaviour {
 				ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit tapHit;
 				if(Physics.Raycast(ray,out tapHit)){
-					if(!isInMotionStartingArea.Contains(Input.mousePosition)){
+					if(!motionStartingArea.Contains(Input.mousePosition)){
 							DistanceBetweenPlayerAndTarget = Vector3.Distance(transform.position,tapHit.point);
 							// hit is a field so throwFireBall, called later by an animation event,
 							// aims at the point of the last accepted tap.
